@@ -55,7 +55,7 @@ public class XZFDialog : MonoBehaviour
     }
     public void StartDialog(string sentence)
     {
-        StopCoroutine(Type());
+        StopAllCoroutines();
 
         index = 0;
         textDisplay.text = "";
@@ -66,7 +66,7 @@ public class XZFDialog : MonoBehaviour
     }
     public void SkipDialog()
     {
-        StopCoroutine(Type());
+        StopAllCoroutines();
 
         dialog.SetActive(false);
         if (dialogOverEvent != null)

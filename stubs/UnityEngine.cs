@@ -109,8 +109,6 @@ public class MonoBehaviour : Component
         Step(routine);
     }
 
-    public void StopCoroutine(IEnumerator routine) => coroutines.Remove(routine);
-
     public void StopAllCoroutines() => coroutines.Clear();
 
     public static void print(object message) => Console.WriteLine(message);

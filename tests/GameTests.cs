@@ -19,18 +19,19 @@ public class GameTests
     }
 
     [Fact]
-    public void Dialog_types_each_sentence_then_hides_and_fires_over()
+    public void Dialog_types_each_sentence_clean_then_hides_and_fires_over()
     {
         int over = 0;
         XZFDialog.Instance.dialogOverEvent.AddListener(() => over++);
         Program.Do("talk Intro");
+        Assert.DoesNotContain("dialog", Program.Do("skip"));
+        Program.Do("talk Intro");
+        Program.Do("talk Intro");
         Assert.EndsWith(FirstSentence, Program.Do("wait 1"));
         Program.Do("next");
         Program.Do("next");
-        Assert.Equal(0, over);
+        Assert.Equal(1, over);
         Assert.DoesNotContain("dialog", Program.Do("next"));
-        Program.Do("talk Intro");
-        Program.Do("skip");
         Assert.Equal(2, over);
     }
 
