@@ -103,20 +103,15 @@ public class MonoBehaviour : Component
     internal Dictionary<IEnumerator, float> coroutines = new Dictionary<IEnumerator, float>();
 
     // Runs the routine to its first yield at once.
-    public void StartCoroutine(IEnumerator routine)
-    {
-        coroutines[routine] = Time.time;
-        Step(routine);
-    }
+    public void StartCoroutine(IEnumerator routine) => Step(routine);
 
     public void StopAllCoroutines() => coroutines.Clear();
 
     public static void print(object message) => Console.WriteLine(message);
 
-    // A routine stopped meanwhile does not go on.
     internal void Step(IEnumerator routine)
     {
-        if (coroutines.ContainsKey(routine) && routine.MoveNext() && coroutines.ContainsKey(routine))
+        if (routine.MoveNext())
         {
             coroutines[routine] = Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0);
         }
