@@ -51,7 +51,10 @@ public class XZFEnemy : MonoBehaviour
 
     public int UpdatePlayerDamage()
     {
-        damageText.text = "";
+        if (damageText != null)
+        {
+            damageText.text = "";
+        }
         //传入玩家的atk、def、hp
         int atk = SaveManager.Instance.nowSave.atk;
         int def = SaveManager.Instance.nowSave.def;

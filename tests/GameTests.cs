@@ -52,6 +52,8 @@ public class GameTests
         Save.圣光微 = false;
         UIManager.Instance.UpdatePlayerInfo();
         Assert.Contains(":  (red)", Program.Screen());
+        new GameObject("unlabelled").AddComponent<XZFEnemy>();
+        Application.RunFrame(0.02f);
     }
 
     [Fact]
