@@ -38,11 +38,10 @@ public class MonsterList
         else //파일없으면 안드로이드 기본데이터베이스
         {
             string jString = Resources.Load<TextAsset>("Json/Monster").text;
-            StreamWriter sw = new StreamWriter(Application.persistentDataPath + "/Monster.json");
+            StreamWriter sw = new StreamWriter(path);
             sw.Write(jString);
             sw.Close();
-            MonsterList ml = JsonUtility.FromJson<MonsterList>(jString);
-            return ml.list;
+            return JsonUtility.FromJson<MonsterList>(jString).list;
         }
     }
     /// <summary>
@@ -54,7 +53,5 @@ public class MonsterList
         StreamWriter sw = new StreamWriter(Application.persistentDataPath + "/Monster.json");
         sw.Write(jString);
         sw.Close();
-        return;
-
     }
 }
