@@ -25,7 +25,7 @@ public class XZFDialog : MonoBehaviour
         //播放声音
         AudioManager.Instance.PlaySound(AudioManager.Instance.button);
 
-        foreach (char letter in sentences[index].ToCharArray())
+        foreach (char letter in sentences[index])
         {
             textDisplay.text += letter;
             // WaitForSeconds uses scaled time, so typing halts while Time.timeScale is 0.
