@@ -53,7 +53,7 @@ public class XZFDialog : MonoBehaviour
             }
         }
     }
-    public void StartDialog(string sentence)
+    public void StartDialog(string dialogName)
     {
         StopAllCoroutines();
 
@@ -61,7 +61,7 @@ public class XZFDialog : MonoBehaviour
         textDisplay.text = "";
         dialog.SetActive(true);
         // Splits on '\n' only, so a trailing newline in the resource gives a final empty sentence.
-        sentences = Resources.Load<TextAsset>("Dialog/" + sentence).text.Split('\n');
+        sentences = Resources.Load<TextAsset>("Dialog/" + dialogName).text.Split('\n');
         StartCoroutine(Type());
     }
     public void SkipDialog()
